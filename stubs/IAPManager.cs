@@ -15,4 +15,9 @@ public class IAPManager : MonoBehaviour
     {
         Debug.Log("purchase " + sku + ": not paid, no store here");
     }
+
+    public void RestorePurchases()
+    {
+        Debug.Log("restore: nothing was restored, no store here");
+    }
 }

@@ -224,9 +224,13 @@ public class UIManager : MonoBehaviour
     }
     public void OnRestoreClicked()
     {
+        IAPManager.Instance.RestorePurchases();
+        AudioManager.Instance.ButtonClickSound();
     }
     public void OnRateUsClicked()
     {
+        AudioManager.Instance.ButtonClickSound();
+        Application.OpenURL("https://play.google.com/store/apps/details?id=" + Application.identifier);
     }
 
     public void SetTimer()
@@ -329,6 +333,8 @@ public class UIManager : MonoBehaviour
         iTween.ScaleTo(LevelInfoScreen, iTween.Hash("x", 0f, "y", 0f, "time", 0.1f, "easeType", iTween.EaseType.linear, "ignoretimescale", true));
         AudioManager.Instance.ButtonClickSound();
         Controllers.SetActive(true);
+        isGamePlaying = true;
+        Time.timeScale = 1.0f;
         InvokeRepeating("SetTimer", 1.0f, 1.0f);
     }
 
