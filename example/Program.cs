@@ -145,7 +145,7 @@ public static class Program
         }
     }
 
-    static string Label(string name) => GameObject.world.First(g => g.name == name).GetComponent<Text>().text.Replace("\n", "/");
+    public static string Label(string name) => GameObject.world.First(g => g.name == name).GetComponent<Text>().text.Replace("\n", "/");
 
     // The screens shown (scale over 0) and the other objects of UIManager that are active.
     public static string[] Shown() => typeof(UIManager).GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)

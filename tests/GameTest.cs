@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -21,4 +22,17 @@ public abstract class GameTest : IDisposable
     }
 
     public void Dispose() => File.Delete(PlayerPrefs.file);
+
+    // Typed lines, as the example's loop runs them: each line, then a frame.
+    protected static void Play(params string[] lines)
+    {
+        foreach (string line in lines)
+        {
+            Program.Do(line);
+            Engine.Frame(Program.FrameTime);
+        }
+    }
+
+    protected static bool Shows(string name) => Program.Shown().Contains(name);
+    protected static Level Level(int number) => GameObject.Find(number.ToString()).GetComponent<Level>();
 }
