@@ -227,6 +227,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Floor(float f) => (float)Math.Floor(f);
+        public static int Max(int a, int b) => Math.Max(a, b);
     }
 
     // Keeps ints; Save writes them to the file, which the next start reads back.

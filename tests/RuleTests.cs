@@ -32,7 +32,7 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void ShowLevelComplete_Level10UnlocksTheTrophyHuntAllGunsAndLevel13()
+    public void ShowLevelComplete_Level10UnlocksTheTrophyHuntAllGunsAndLevel13KeepingLaterOnes()
     {
         ui.lvl = Level(10);
         Play("ShowLevelComplete");
@@ -40,6 +40,8 @@ public class RuleTests : GameTest
         Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { 2, 3, 4, 5 }.Select(i => PlayerPrefs.GetInt("Gun0" + i)));
         Assert.True(Level(13).isUnlocked && !Level(14).isUnlocked);
         Assert.True(Shows("UnlockHunt") && !Shows("lockedScreen"));
+        Complete(10, 16);
+        Assert.Equal(16, PlayerPrefs.GetInt("LevelsUnlocked"));
     }
 
     [Fact]

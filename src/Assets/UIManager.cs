@@ -381,7 +381,7 @@ public class UIManager : MonoBehaviour
         if (lvl.levelNumber == 10)
         {
             PlayerPrefs.SetInt("TrophyUnlocked", 1);
-            PlayerPrefs.SetInt("LevelsUnlocked", 13);
+            PlayerPrefs.SetInt("LevelsUnlocked", Mathf.Max(PlayerPrefs.GetInt("LevelsUnlocked", 1), 13));
             PlayerPrefs.SetInt("Gun02", 1);
             PlayerPrefs.SetInt("Gun03", 1);
             PlayerPrefs.SetInt("Gun04", 1);
