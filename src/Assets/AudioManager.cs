@@ -52,7 +52,7 @@ public class AudioManager : MonoBehaviour
         effectSource.PlayOneShot(levelComplete);
     }
 
-    public void PLAYSOUNDWOLF()
+    public void PlayWolfSound()
     {
         effectSource.PlayOneShot(wolf);
     }

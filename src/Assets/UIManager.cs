@@ -312,7 +312,7 @@ public class UIManager : MonoBehaviour
             Invoke("showLevelInfo", 1.0f);
             if (lvl.levelNumber == 15 || lvl.levelNumber == 17 || lvl.levelNumber == 19)
             {
-                AudioManager.Instance.PLAYSOUNDWOLF();
+                AudioManager.Instance.PlayWolfSound();
             }
         }
         else
