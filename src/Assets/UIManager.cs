@@ -515,7 +515,7 @@ public class UIManager : MonoBehaviour
             {
                 suffix = string.Empty;
             }
-            labelTextOne = labelTextOne + "\nKILL " + + animal01 + " ZOMBIE" + suffix;
+            labelTextOne = labelTextOne + "\nKILL " + animal01 + " ZOMBIE" + suffix;
             animal01Status = 1;
         }
         if (animal04 == 0)
