@@ -1,11 +1,11 @@
 using UnityEngine;
 using Xunit;
 
-// One short test for each job of shared/JOBS.md, numbered as there, with the branches that the job rests on.
-public class JobTests : GameTest
+// One short test for each thing the game does, with the branches that it rests on.
+public class GameplayTests : GameTest
 {
     [Fact]
-    public void Job01_StartUpKeepsOneManagerAndShowsTheMainMenuWithLockedGunBadges()
+    public void StartUpKeepsOneManagerAndShowsTheMainMenuWithLockedGunBadges()
     {
         GameObject second = new GameObject("UIManager2");
         second.AddComponent<UIManager>();
@@ -19,7 +19,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job02_PlayOpensTheGameTypeUntilLevel4ThenTheGuns()
+    public void PlayOpensTheGameTypeUntilLevel4ThenTheGuns()
     {
         Play("OnPlayClick");
         Assert.True(Shows("SelectGameType") && !Shows("MainMenuScreen"));
@@ -29,7 +29,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job03_AnUnlockedGunIsChosenALockedOneIsNot()
+    public void AnUnlockedGunIsChosenALockedOneIsNot()
     {
         PlayerPrefs.SetInt("Gun03", 1);
         Play("OnPlayClick", "OnGunSelect Gun03");
@@ -41,7 +41,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job04_HuntingOpensLevelsTrophyOnlyOnceUnlocked()
+    public void HuntingOpensLevelsTrophyOnlyOnceUnlocked()
     {
         Play("OnPlayClick", "OnSelectTrophyType");
         Assert.True(Shows("SelectGameType") && !Shows("SelectLevelTrophy"));
@@ -53,7 +53,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job05_StartingALevelLoadsItsSceneTargetsAndInfo()
+    public void StartingALevelLoadsItsSceneTargetsAndInfo()
     {
         Play("LevelClick 5");
         Assert.True(Shows("MainMenuScreen") && !Shows("GameScene"));
@@ -69,7 +69,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job06_LevelInfoStartsPlayAndTheInfoButtonPausesIt()
+    public void LevelInfoStartsPlayAndTheInfoButtonPausesIt()
     {
         Play("LevelClick 1", "wait 1", "HideLevelInfo");
         Assert.True(ui.isGamePlaying && Shows("Controllers") && !Shows("LevelInfoScreen"));
@@ -79,7 +79,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job07_TheCountdownRunsPausesForInfoAndEndsTheGameBelowZero()
+    public void TheCountdownRunsPausesForInfoAndEndsTheGameBelowZero()
     {
         Play("LevelClick 1", "wait 1", "HideLevelInfo", "wait 3");
         Assert.Equal("TIME: 00,42", Program.Label("timeText"));
@@ -93,7 +93,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job08_WantedKillsCountDownToCompletionAnUnwantedOneEndsTheGame()
+    public void WantedKillsCountDownToCompletionAnUnwantedOneEndsTheGame()
     {
         Play("LevelClick 1", "Killed animal02");
         Assert.Equal("KILL : 1", Program.Label("scoreText"));
@@ -104,7 +104,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job09_GameOverStopsPlayAndRetryStartsTheSameLevel()
+    public void GameOverStopsPlayAndRetryStartsTheSameLevel()
     {
         Play("LevelClick 1", "wait 1", "HideLevelInfo");
         Input.axes["Horizontal"] = 0.5f;
@@ -124,7 +124,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job10_CompletingTheNewestLevelUnlocksTheNextAndNextStartsIt()
+    public void CompletingTheNewestLevelUnlocksTheNextAndNextStartsIt()
     {
         Play("LevelClick 1", "ShowLevelComplete");
         Assert.Equal(2, PlayerPrefs.GetInt("LevelsUnlocked"));
@@ -137,7 +137,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job11_PauseStopsPlayAndResumeGoesBack()
+    public void PauseStopsPlayAndResumeGoesBack()
     {
         Play("LevelClick 1", "wait 1", "HideLevelInfo", "OnPauseButtonClick", "wait 2");
         Assert.True(Shows("PauseScreen") && !Shows("GameSceneScreen") && !Shows("Controllers"));
@@ -147,7 +147,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job12_MenuButtonsLeadToTheMainMenuAndTheGuns()
+    public void MenuButtonsLeadToTheMainMenuAndTheGuns()
     {
         Play("OnPlayClick", "OnPlayNow");
         Assert.True(Shows("MainMenuScreen"));
@@ -158,7 +158,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job13_BloodShowsForHalfASecond()
+    public void BloodShowsForHalfASecond()
     {
         Play("ShowBloodSplat");
         Assert.True(Shows("BloodEffect"));
@@ -167,7 +167,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job14_StoreLinksOpenTheDeveloperAndTheGamePages()
+    public void StoreLinksOpenTheDeveloperAndTheGamePages()
     {
         Play("OnShowMoreGames", "OnRateUsClicked");
         Assert.Contains("open: https://play.google.com/store/apps/developer?id=", output.ToString());
@@ -175,7 +175,7 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job15_PurchasesAnswerUnpaid()
+    public void PurchasesAnswerUnpaid()
     {
         Play("OnNoadsClicked", "OnRestoreClicked");
         Assert.Contains("purchase com.example.zombiehunter.noads: not paid", output.ToString());
@@ -183,14 +183,14 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Job16_TheFreeCameraMovesAtSpeedAndTwiceThatWithShift()
+    public void TheFreeCameraMovesAtSpeedAndTwiceThatWithShift()
     {
         Play("move 0 1 1", "move 1 0 1 shift");
         Assert.Equal("(20.0, 0.0, 10.0)", Program.freeCamera.transform.position.ToString());
     }
 
     [Fact]
-    public void Job17_WaterTriggersTurnTheWaterSoundOnAndOff()
+    public void WaterTriggersTurnTheWaterSoundOnAndOff()
     {
         Play("enter Water");
         Assert.True(AudioManager.Instance.waterSource.isPlaying);
